@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class SaveMe : MonoBehaviour {
+
+	public int levelID;
+	
+	SaveGame saveGame = new SaveGame();
+	
+	
+	// Use this for initialization
+	void Start () 
+	{
+		switch(levelID)
+		{
+		case 2:
+			if(saveGame.LevelTwo != 33)
+				saveGame.SaveTwo();	
+			break;
+		case 3:
+			if(saveGame.LevelEnd != 33)
+				saveGame.SaveEnd();	
+			break;
+		default:
+			if(saveGame.LevelBonus_playable != 33)
+				saveGame.SaveBonus_playable();	
+			break;	
+		}
+	
+	}
+	
+
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class SoundTrigger : MonoBehaviour {
+	
+	public Walk walk;
+	public int exitMode;
+	public int enterMode=1;
+	
+	void OnTriggerEnter()
+	{
+		walk.WalkSoundMode = enterMode;
+	}
+	
+	void OnTriggerExit()
+	{
+		walk.WalkSoundMode = exitMode;
+	}
+}
