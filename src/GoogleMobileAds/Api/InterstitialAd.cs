@@ -1,0 +1,72 @@
+/*
+ * A full-screen ad. Its client comes from GoogleMobileAdsClientFactory, which it listens to, and
+ * it raises the client's events as its own.
+ */
+using System;
+using GoogleMobileAds.Common;
+
+namespace GoogleMobileAds.Api
+{
+    public class InterstitialAd : IAdListener
+    {
+        private IGoogleMobileAdsInterstitialClient client;
+
+        public event EventHandler<EventArgs> AdLoaded;
+        public event EventHandler<AdFailedToLoadEventArgs> AdFailedToLoad;
+        public event EventHandler<EventArgs> AdOpened;
+        public event EventHandler<EventArgs> AdClosing;
+        public event EventHandler<EventArgs> AdClosed;
+        public event EventHandler<EventArgs> AdLeftApplication;
+
+        public InterstitialAd(string adUnitId)
+        {
+            client = GoogleMobileAdsClientFactory.GetGoogleMobileAdsInterstitialClient(this);
+            client.CreateInterstitialAd(adUnitId);
+        }
+
+        public void LoadAd(AdRequest request)
+        {
+            client.LoadAd(request);
+        }
+
+        public bool IsLoaded()
+        {
+            return client.IsLoaded();
+        }
+
+        public void Show()
+        {
+            client.ShowInterstitial();
+        }
+
+        void IAdListener.FireAdLoaded()
+        {
+            AdLoaded?.Invoke(this, EventArgs.Empty);
+        }
+
+        void IAdListener.FireAdFailedToLoad(string message)
+        {
+            AdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = message });
+        }
+
+        void IAdListener.FireAdOpened()
+        {
+            AdOpened?.Invoke(this, EventArgs.Empty);
+        }
+
+        void IAdListener.FireAdClosing()
+        {
+            AdClosing?.Invoke(this, EventArgs.Empty);
+        }
+
+        void IAdListener.FireAdClosed()
+        {
+            AdClosed?.Invoke(this, EventArgs.Empty);
+        }
+
+        void IAdListener.FireAdLeftApplication()
+        {
+            AdLeftApplication?.Invoke(this, EventArgs.Empty);
+        }
+    }
+}
