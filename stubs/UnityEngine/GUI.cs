@@ -85,7 +85,7 @@ namespace UnityEngine
 
 	public class GUIStyleState
 	{
-		public Color textColor;
+		public Color textColor = new Color(0, 0, 0);
 		public Texture2D background;
 	}
 
