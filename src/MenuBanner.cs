@@ -48,4 +48,8 @@ public class MenuBanner : MonoBehaviour {
 			}
 		}
 	}
+	
+	void OnDestroy () {
+		bannerView.Destroy();
+	}
 }

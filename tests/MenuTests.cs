@@ -140,5 +140,7 @@ public class MenuTests : GameTest
 		Assert.Equal("banner shown", Banner());
 		Do("key Escape", "click 400 260", "wait 0.1");
 		Assert.Equal("banner hidden", Banner());
+		Do("key Escape", "click 400 210", "click 240 216", "wait 1.2");
+		Assert.Equal("banner destroyed", Banner());
 	}
 }

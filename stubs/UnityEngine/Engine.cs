@@ -45,6 +45,8 @@ namespace UnityEngine
 
 			if (Application.levelToLoad != null)
 			{
+				foreach (MonoBehaviour behaviour in Behaviours())
+					Call(behaviour, "OnDestroy");
 				objects.Clear();
 				Application.loadedLevelName = Application.levelToLoad;
 				Application.levelToLoad = null;

@@ -39,6 +39,11 @@ namespace GoogleMobileAds.Api
             client.HideBannerView();
         }
 
+        public void Destroy()
+        {
+            client.DestroyBannerView();
+        }
+
         void IAdListener.FireAdLoaded()
         {
             AdLoaded?.Invoke(this, EventArgs.Empty);

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the ads plug-in's native Android side: no network and no ad. Loading makes the
- * banner loaded at once; showing and hiding it are printed.
+ * banner loaded at once; showing, hiding and destroying it are printed.
  */
 using System;
 using GoogleMobileAds.Api;
@@ -38,6 +38,7 @@ namespace GoogleMobileAds.Android
 
         public void DestroyBannerView()
         {
+            Console.WriteLine("banner destroyed");
         }
     }
 }
