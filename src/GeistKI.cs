@@ -433,7 +433,7 @@ public class GeistKI : MonoBehaviour {
 		Vector3 dir;
 		Quaternion tempQuat;
 
-		cam.transform.localRotation = new Quaternion(0, 0, 0, 0);
+		cam.transform.localRotation = new Quaternion(0, 0, 0, 1);
 		DisableControl();
 		
 		// Aims at a point 2.5 above the ghost's base; zeroing x and z of the quaternion keeps only

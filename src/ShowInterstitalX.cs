@@ -29,7 +29,7 @@ public class ShowInterstitalX : MonoBehaviour {
 	void  Update ()
 	{
 		myCounter += Time.deltaTime;
-		if(this.interstitial.IsLoaded() && myCounter > 1.5f)
+		if(showMe && this.interstitial.IsLoaded() && myCounter > 1.5f)
 		{
 			this.interstitial.Show();
 			showMe = false;
