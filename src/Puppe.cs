@@ -29,7 +29,7 @@ public class Puppe : MonoBehaviour {
 		drawText = false;
 		counter = 0;
 		isActive = false;
-		mySkin.label.fontSize = (int)((float)Screen.height * 0.05f);
+		mySkin.label.fontSize = (int)(Screen.height * 0.05f);
 	}
 	
 	// Update is called once per frame
@@ -77,7 +77,7 @@ public class Puppe : MonoBehaviour {
 			tempClr.a = counter;
 			mySkin.label.normal.textColor = tempClr;
 			GUI.skin = mySkin;
-			GUI.Label(new Rect(0,0,Screen.width, (float)Screen.height * 1.2f), "???");
+			GUI.Label(new Rect(0,0,Screen.width, Screen.height * 1.2f), "???");
 		}
 	}
 	
