@@ -7,8 +7,7 @@ public class Boot_RandomDestroy : MonoBehaviour {
 	public GameObject a;
 	public GameObject b;
 	void Start () {
-		int tempRand = Random.Range(0, 3);
-		if(tempRand == 1){
+		if(Random.Range(0, 3) == 1){
 			Destroy(a);
 		}
 		else{
