@@ -429,20 +429,20 @@ public class Menu : MonoBehaviour {
 		backL.color = stickColor;
 		backR.color = stickColor;
 		
-		string tempDetailPossgrass;
+		string grassButtonText;
 		if(jp.EnableGrass == 0f)
 		{
-			tempDetailPossgrass = "Grass Disabled";
+			grassButtonText = "Grass Disabled";
 		}
 		else
 		{
-			tempDetailPossgrass = "Grass Enabled";
+			grassButtonText = "Grass Enabled";
 		}
 		myTerrain.detailObjectDensity = jp.EnableGrass;
 		
 		if(controlSetting == false)
 		{
-			if(GUI.Button(new Rect(Screen.width*0.3f, Screen.height*0.32f, Screen.width*0.4f, Screen.height*0.1f), tempDetailPossgrass))
+			if(GUI.Button(new Rect(Screen.width*0.3f, Screen.height*0.32f, Screen.width*0.4f, Screen.height*0.1f), grassButtonText))
 			{
 				if(jp.EnableGrass == 0f)
 				{
