@@ -28,11 +28,11 @@ public class SetJoysticks : MonoBehaviour
 		stickColor = jp.MyColor;
 		flashlight.intensity = jp.Flashlight;
 		otherLight.intensity = jp.Flashlight * 0.1f;
-		float xy = jp.W * 2;
-		backL.pixelInset = new Rect(jp.X - xy * 0.5f, jp.Y - xy * 0.5f,xy, xy);
+		float tempW = jp.W * 2;
+		backL.pixelInset = new Rect(jp.X - tempW * 0.5f, jp.Y - tempW * 0.5f,tempW, tempW);
 		leftStick.pixelInset = new Rect(jp.X - jp.W * 0.5f, jp.Y - jp.W * 0.5f,jp.W , jp.W);
 		
-		backR.pixelInset = new Rect(Screen.width - (jp.X + xy * 0.5f),jp.Y  - xy * 0.5f,xy,xy);
+		backR.pixelInset = new Rect(Screen.width - (jp.X + tempW * 0.5f),jp.Y  - tempW * 0.5f,tempW,tempW);
 		rightStick.pixelInset = new Rect(Screen.width - (jp.X + jp.W * 0.5f), jp.Y - jp.W * 0.5f,jp.W,jp.W);
 		
 		myTerrain.detailObjectDensity = jp.EnableGrass;
